@@ -1,0 +1,15 @@
+using UnityEngine;
+public class myscene : MonoBehaviour {
+
+	// 拾ったアイテムが入る
+	public int item_idx;
+
+	// Use this for initialization
+	void Start () {
+
+	}
+
+	// Update is called once per frame
+	void Update () {
+	}
+}

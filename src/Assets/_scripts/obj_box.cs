@@ -1,0 +1,33 @@
+using UnityEngine;
+
+public class obj_box : MonoBehaviour {
+	// Use this for initialization
+	void Start () {
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	}
+	private void mytouch(){
+		Debug.Log ("booo!!");
+		float yy;
+		yy = this.transform.position.y;
+		Debug.Log (yy);
+
+		if (yy < 0) {
+			int rr = Random.Range (0, 10);
+			GetComponent<Rigidbody> ().AddForce (Vector3.up * 8f, ForceMode.Impulse );
+
+			if ( rr%2 == 1) {
+				GetComponent<Rigidbody> ().AddForce (Vector3.left * 5f , ForceMode.Impulse);
+				GetComponent<Rigidbody> ().AddForce (Vector3.back * 5f , ForceMode.Impulse);
+			} else {
+				GetComponent<Rigidbody> ().AddForce (Vector3.right * 5f ,ForceMode.Impulse );
+				GetComponent<Rigidbody> ().AddForce (Vector3.forward * 5f, ForceMode.Impulse );
+
+			}
+
+			GetComponent<Rigidbody> ().angularVelocity = new Vector3(1.5f, 2.5f, 1.25f);
+		}
+	}
+}

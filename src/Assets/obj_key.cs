@@ -1,0 +1,27 @@
+using UnityEngine;
+
+public class obj_key : MonoBehaviour
+{
+	public int my_item_idx;
+
+	public int my_item_typ;
+
+	// Use this for initialization
+	private void Start ()
+	{
+	}
+	
+	// Update is called once per frame
+	private void Update ()
+	{
+	}
+
+	private void mytouch()
+	{
+		Debug.Log("get!!");
+		GameObject obj_hole = GameObject.Find("item_master");
+		item_master itm_mst = obj_hole.GetComponent<item_master>();
+		itm_mst.get_item_by_idx(my_item_idx, my_item_typ, gameObject);
+		gameObject.SetActive(false);
+	}
+}

@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class touchsmallkey : MonoBehaviour
+{
+	// Use this for initialization
+	private void Start ()
+	{
+	}
+	
+	// Update is called once per frame
+	private void Update ()
+	{
+	}
+
+	private void mytouch()
+	{
+		Debug.Log("keyyyy!!");
+		GameObject obj_hole = GameObject.Find("item_master");
+		item_master itm_mst = obj_hole.GetComponent<item_master>();
+		itm_mst.gameObject.SendMessage("get_item_by_idx", 1);
+		gameObject.SetActive(false);
+	}
+}
