@@ -17,7 +17,7 @@ public class touchsmallkey : MonoBehaviour
 		Debug.Log("keyyyy!!");
 		GameObject obj_hole = GameObject.Find("item_master");
 		item_master itm_mst = obj_hole.GetComponent<item_master>();
-		itm_mst.gameObject.SendMessage("get_item_by_idx", 1);
+		itm_mst.get_item_by_idx(1, 0, gameObject);
 		gameObject.SetActive(false);
 	}
 }
