@@ -25,5 +25,8 @@ static class Play {
 
 	public static int played(string sound) => find<AudioSource>(sound).play_count;
 
+	// a component of a type that a theory names, as AddComponent<T> adds it
+	public static object add(GameObject obj, Type type) => typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(type).Invoke(obj, null);
+
 	public static void select(int slot) { find<btn_script>("img_item" + slot).myclick(); }
 }
