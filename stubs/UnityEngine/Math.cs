@@ -21,8 +21,6 @@ namespace UnityEngine {
 		public static Vector3 operator +(Vector3 a, Vector3 b) => of(a.v + b.v);
 		public static Vector3 operator *(Vector3 a, float d) => of(a.v * d);
 
-		public override string ToString() => string.Format("({0:F2}, {1:F2}, {2:F2})", x, y, z);
-
 		internal N.Vector3 v => new N.Vector3(x, y, z);
 		internal static Vector3 of(N.Vector3 n) => new Vector3(n.X, n.Y, n.Z);
 	}
