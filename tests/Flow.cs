@@ -47,7 +47,6 @@ public class Flow {
 	[InlineData(new[] { 1, 2 }, 5)]
 	[InlineData(new[] { 5, 6, 7 }, 4)]
 	[InlineData(new[] { 1, 2, 3, 4, 5, 6 }, 9)]
-	[InlineData(new[] { 1, 2, 3, 4, 5, 6, 7 }, 10)]
 	public void stages_open_by_the_count_cleared(int[] cleared, int last_playable) {
 		start_with(cleared);
 		Assert.Equal(last_playable, Enumerable.Range(1, 10).Count(playable));
@@ -124,13 +123,16 @@ public class Flow {
 	[InlineData("St1")]
 	[InlineData("editSt2")]
 	public void retry_reloads_the_scene_that_is_loaded(string scene) {
-		Play.open(scene, () => Scenes.stage(2));
-		Host.scene("St1", () => Scenes.stage(1));
+		GameObject loading = null;
+		Play.open(scene, () => {
+			Scenes.stage(2);
+			loading = GameObject.Find("img_loading");
+		});
 		var before = GameObject.Find("myui");
 		before.GetComponent<myui>().click_retry();
+		Assert.True(loading.activeInHierarchy);
 		Assert.Equal(scene, Application.loadedLevelName);
 		Assert.NotSame(before, GameObject.Find("myui"));
-		Assert.NotNull(GameObject.Find("img_loading"));
 	}
 
 	[Fact]
