@@ -63,6 +63,9 @@ public class Puzzles {
 		Host.run(5.5f);
 		Assert.Equal(door_y, Play.at("ObjDoor").y, 3);
 		Assert.Equal(door_y != 0f, Play.cleared(1));
+		GameObject.Find("obj_switch1").SendMessage("myreset");
+		Host.run(0.1f);
+		Assert.Equal(0f, Play.at("obj_switch1").z, 3);
 	}
 
 	static void stands() {

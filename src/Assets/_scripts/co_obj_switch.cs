@@ -46,9 +46,9 @@ public class co_obj_switch : MonoBehaviour {
 	public void myreset(){
 		Hashtable table = new Hashtable ();
 
-		table.Add ("z", pos_puch_z);
-		table.Add ("x", pos_puch_x);
-		table.Add ("y", pos_puch_y);
+		table.Add ("z", -pos_puch_z);
+		table.Add ("x", -pos_puch_x);
+		table.Add ("y", -pos_puch_y);
 		table.Add ("time", 0f);
 		table.Add ("delay", 0f);
 		table.Add ("oncomplete", "stt_reset");
