@@ -9,7 +9,7 @@ public class scene_master : MonoBehaviour
 
 	public int my_st_idx;
 
-	public UnityEngine.Sprite[] img_chg_btn_s;
+	public Sprite[] img_chg_btn_s;
 
 	private Image[] img_btn_s = new Image[5];
 

@@ -15,7 +15,7 @@ public class touch_master : MonoBehaviour
 	
 	public bool IsPointerOverGameObject()
 	{
-		EventSystem eventSys = UnityEngine.EventSystems.EventSystem.current;
+		EventSystem eventSys = EventSystem.current;
 		if (eventSys != null) {
 			if (eventSys.IsPointerOverGameObject ()) {
 				return true;

@@ -6,7 +6,7 @@ public class keyhole : MonoBehaviour {
 	public GameObject gameobject;
 
 	// アニメーション用遅延呼び出し
-	private System.Collections.Hashtable table = new System.Collections.Hashtable();
+	private Hashtable table = new Hashtable();
 
 	// Use this for initialization
 	void Start () {
