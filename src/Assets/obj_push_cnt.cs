@@ -14,7 +14,6 @@ public class obj_push_cnt : MonoBehaviour
 
 	public void mypush() {
 		int mx_push = 5;
-		Vector3[] _paths = new Vector3[mx_push];
 		int sum_push = 1;
 
 		for (int i=0; i < mx_push; i++)

@@ -39,8 +39,7 @@ public class touch_master : MonoBehaviour
 
 		if (Input.GetMouseButtonDown(0))
 		{
-			Vector3 posAA = Input.mousePosition;
-			Debug.Log(posAA.y);
+			Debug.Log(Input.mousePosition.y);
 
 			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 
