@@ -19,8 +19,8 @@ public class obj_key : MonoBehaviour
 	private void mytouch()
 	{
 		Debug.Log("get!!");
-		GameObject obj_hole = GameObject.Find("item_master");
-		item_master itm_mst = obj_hole.GetComponent<item_master>();
+		GameObject tmp_obj_it = GameObject.Find("item_master");
+		item_master itm_mst = tmp_obj_it.GetComponent<item_master>();
 		itm_mst.get_item_by_idx(my_item_idx, my_item_typ, gameObject);
 		gameObject.SetActive(false);
 	}

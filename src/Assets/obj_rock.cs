@@ -14,8 +14,8 @@ public class obj_rock : MonoBehaviour
 	private void mytouch()
 	{
 		Debug.Log("rock!!");
-		GameObject obj_hole = GameObject.Find("item_master");
-		item_master itm_mst = obj_hole.GetComponent<item_master>();
+		GameObject tmp_obj_it = GameObject.Find("item_master");
+		item_master itm_mst = tmp_obj_it.GetComponent<item_master>();
 		gameObject.SetActive(false);
 		itm_mst.get_item_by_idx(1, 1, gameObject);
 	}
@@ -28,8 +28,8 @@ public class obj_rock : MonoBehaviour
 		Vector3 vct_tmp = ray.direction.normalized;
 		GetComponent<Rigidbody>().velocity = vct_tmp * 17f;
 
-		GameObject obj_hole = GameObject.Find("item_master");
-		item_master itm_mst = obj_hole.GetComponent<item_master>();
+		GameObject tmp_obj_it = GameObject.Find("item_master");
+		item_master itm_mst = tmp_obj_it.GetComponent<item_master>();
 		itm_mst.use_item();
 	}
 

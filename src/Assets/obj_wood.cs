@@ -129,8 +129,8 @@ public class obj_wood : MonoBehaviour
 
 	private void do_clear()
 	{
-		GameObject obj_hole = GameObject.Find("item_master");
-		item_master itm_mst = obj_hole.GetComponent<item_master>();
+		GameObject tmp_obj_it = GameObject.Find("item_master");
+		item_master itm_mst = tmp_obj_it.GetComponent<item_master>();
 		itm_mst.call_do_clear();
 	}
 

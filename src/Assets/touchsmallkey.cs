@@ -15,8 +15,8 @@ public class touchsmallkey : MonoBehaviour
 	private void mytouch()
 	{
 		Debug.Log("keyyyy!!");
-		GameObject obj_hole = GameObject.Find("item_master");
-		item_master itm_mst = obj_hole.GetComponent<item_master>();
+		GameObject tmp_obj_it = GameObject.Find("item_master");
+		item_master itm_mst = tmp_obj_it.GetComponent<item_master>();
 		itm_mst.get_item_by_idx(1, 0, gameObject);
 		gameObject.SetActive(false);
 	}

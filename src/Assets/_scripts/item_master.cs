@@ -4,8 +4,8 @@ public class item_master : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		GameObject my_btn_script_sc_obj = GameObject.Find ("scene_master");
-		_sm = my_btn_script_sc_obj.GetComponent<scene_master> ();
+		GameObject tmp_obj = GameObject.Find ("scene_master");
+		_sm = tmp_obj.GetComponent<scene_master> ();
 	}
 	
 	// Update is called once per frame
