@@ -25,9 +25,9 @@ public class StartScene : MonoBehaviour {
 		for(var i = 0; i < len ; ++i){
 			var stage_name = string.Format("stt_st{0}", i+1);
 			var stt = PlayerPrefs.GetInt (stage_name);
-			GameObject tmp_btn = GameObject.Find( string.Format("btn_st{0}", i+1) );
+			GameObject obj_btn = GameObject.Find( string.Format("btn_st{0}", i+1) );
 
-			var img_tmp_btn = tmp_btn.GetComponent<Image> ();
+			var img_tmp_btn = obj_btn.GetComponent<Image> ();
 			if (stt == 1) {
 				img_tmp_btn.sprite = tmp_btn_open;
 				cnt_open++;
@@ -40,8 +40,8 @@ public class StartScene : MonoBehaviour {
 			var _img_btn_lock = img_tmp_btn.transform.Find("img_lock").GetComponent<Image>();
 			_img_btn_lock.sprite = tmp_img_lock;
 
-			var _img_btn = tmp_btn.GetComponent<Button>();
-			_img_btn.interactable = false;
+			var _btn = obj_btn.GetComponent<Button>();
+			_btn.interactable = false;
 		}
 
 		if (len <= cnt_open) {

@@ -40,8 +40,8 @@ public class obj_moveball : MonoBehaviour
 		for (int i=0; i< pos_cnt; i++)
 		{
 			string tgt_name = string.Format("pos{0}", i);
-			GameObject posidx = GameObject.Find(tgt_name);
-			_paths[i] = new Vector3(posidx.transform.position.x, transform.position.y, posidx.transform.position.z);
+			GameObject obj_pos = GameObject.Find(tgt_name);
+			_paths[i] = new Vector3(obj_pos.transform.position.x, transform.position.y, obj_pos.transform.position.z);
 		}
 
 		iTween.MoveTo(gameObject, iTween.Hash("path", _paths, "time", 50, "easetype", iTween.EaseType.linear));

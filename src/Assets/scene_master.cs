@@ -144,8 +144,8 @@ public class scene_master : MonoBehaviour
 
 			Invoke("do_lst", 5f);
 
-			string my_sya_name = string.Format("stt_st{0}", my_st_idx);
-			PlayerPrefs.SetInt(my_sya_name, 1);
+			string stage_name = string.Format("stt_st{0}", my_st_idx);
+			PlayerPrefs.SetInt(stage_name, 1);
 		}
 	}
 

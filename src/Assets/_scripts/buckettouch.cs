@@ -10,11 +10,11 @@ public class buckettouch : MonoBehaviour {
 	}
 	private void mytouch(){
 		Debug.Log ("booo!!");
-		float yy;
-		yy = this.transform.position.y;
-		Debug.Log (yy);
+		float my_pos_y;
+		my_pos_y = this.transform.position.y;
+		Debug.Log (my_pos_y);
 
-		if (yy < 0) {
+		if (my_pos_y < 0) {
 			GetComponent<Rigidbody> ().AddForce (Vector3.forward.normalized * 5f + Vector3.up.normalized * 6f + Vector3.left.normalized * 2f, ForceMode.Impulse);
 
 

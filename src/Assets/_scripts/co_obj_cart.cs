@@ -29,22 +29,22 @@ public class co_obj_cart : MonoBehaviour {
 			my_switch = switch_obj;
 			Hashtable table = new Hashtable ();
 
-			var tmp_x = 1;
+			var tmp_dir = 1;
 			if (my_stt == 1) {
 				my_stt = 0;
-				tmp_x = -1;
+				tmp_dir = -1;
 			} else {
 				my_stt = 1;
 			}
 
 			if (open_move_y != 0) {
-				table.Add ("y", open_move_y*tmp_x);
+				table.Add ("y", open_move_y*tmp_dir);
 			}
 			if (open_move_x != 0) {
-				table.Add ("x", open_move_x*tmp_x);
+				table.Add ("x", open_move_x*tmp_dir);
 			}
 			if (open_move_z != 0) {
-				table.Add ("z", open_move_z*tmp_x);
+				table.Add ("z", open_move_z*tmp_dir);
 			}
 
 			table.Add ("time", move_time);

@@ -30,12 +30,12 @@ public class key : MonoBehaviour {
 				return;
 			}
 
-			float poss = Input.mousePosition.y;
+			float tap_pos_y = Input.mousePosition.y;
 			if (Physics.Raycast (ray, out hit)) {
 				GameObject tgt = hit.collider.gameObject;
 
 				if (tgt.tag == "obj02") {
-					var line = string.Format ("pos::[{0}]", poss);
+					var line = string.Format ("pos::[{0}]", tap_pos_y);
 
 					Debug.Log (line);
 

@@ -10,11 +10,11 @@ public class obj_box : MonoBehaviour {
 	}
 	private void mytouch(){
 		Debug.Log ("booo!!");
-		float yy;
-		yy = this.transform.position.y;
-		Debug.Log (yy);
+		float my_pos_y;
+		my_pos_y = this.transform.position.y;
+		Debug.Log (my_pos_y);
 
-		if (yy < 0) {
+		if (my_pos_y < 0) {
 			int rr = Random.Range (0, 10);
 			GetComponent<Rigidbody> ().AddForce (Vector3.up * 8f, ForceMode.Impulse );
 
